@@ -108,7 +108,11 @@ namespace Torvoza.Pos
             ToolbarSetting();
             //初始化栏状态
             InitStatusBar();
-            SetData();
+            // Opening one order shows it below, so the module dictionary it ticks is bound first, on this thread.
+            if (_handleID == "")
+                SetData();
+            else
+                backWorkerInitData_RunWorkerCompleted(null, new System.ComponentModel.RunWorkerCompletedEventArgs(Generic.GetTableData("DictPosMaintenanceModule"), null, false));
             SetControlStatus(CurrentEditStatus);
             deDate.Properties.Buttons[0].Visible = false;
             deDate.Properties.ReadOnly = true;
@@ -700,6 +704,8 @@ namespace Torvoza.Pos
         {
             if (XtraMessageBox.Show(LanguageManager.GetLanguage("", "PleaseConfirmIsPosted", "是否确认审核？"), LanguageManager.GetLanguage("Common", "Message"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
+                if (!ValidatorForSaveAndPost(Torvoza.Eip.ValidatorType.Post))
+                    return;
                 Torvoza.Pos.Agent.PosMaintenance.Post(this.txtPosMaintenanceID.Text, GlobalObject.UserID);
                 ShowData(this.txtPosMaintenanceID.Text.Trim());
 
@@ -741,6 +747,8 @@ namespace Torvoza.Pos
             
             #region 业务验证
             if (!CheckBeforeSave())
+                return;
+            if (!ValidatorForSaveAndPost(Torvoza.Eip.ValidatorType.Save))
                 return;
             #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -63,6 +64,57 @@ namespace Torvoza.Pos.Tests
         {
             Item(form, caption).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>Presses the button with this text anywhere inside parent.</summary>
+        public static void Press(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Button && control.Text == text) { ((Button)control).PerformClick(); Application.DoEvents(); return; }
+                Press(control, text);
+            }
+        }
+
+        /// <summary>Focuses a grid row, as a click on it does.</summary>
+        public static void FocusRow(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells["Customer_ID"] ?? grid.Rows[row].Cells[0];
+            Application.DoEvents();
+        }
+
+        public static void DoubleClickRow(DataGridView grid, int row)
+        {
+            FocusRow(grid, row);
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
+        }
+
+        /// <summary>Adds stores through the customer dialog: ticks them and presses 确定.</summary>
+        public static void AddCustomers(Form form, params string[] customerIDs)
+        {
+            OnDialog<CustomerTreeForm>(dialog =>
+            {
+                TreeView tree = (TreeView)dialog.customerTree1.Controls[0];
+                foreach (string id in customerIDs) tree.Nodes.Find(id, true)[0].Checked = true;
+                dialog.btnOK.PerformClick();
+            });
+            Press(form, "新增(&A)");
+        }
+
+        /// <summary>新增, a description, stores, 保存: the new order's number.</summary>
+        public static string NewOrder(PosMaintenanceForm form, string description, params string[] customerIDs)
+        {
+            Click(form, "新增");
+            Find<MemoEdit>(form, "txtDescription").Text = description;
+            AddCustomers(form, customerIDs);
+            Click(form, "保存");
+            return Find<TextEdit>(form, "txtPosMaintenanceID").Text;
+        }
+
+        public static string StatusValue(Form form, string caption)
+        {
+            ToolStripItem item = Item(form, caption);
+            return item.Owner.Items[item.Owner.Items.IndexOf(item) + 1].Text;
         }
 
         /// <summary>Answers the next dialog of type T once it is open.</summary>

@@ -102,7 +102,12 @@ namespace DevExpress.XtraEditors
     /// <summary>A text box whose value is EditValue; data bindings follow EditValueChanged.</summary>
     public class TextEdit : TextBox
     {
-        public TextEdit() { Properties = CreateProperties(); }
+        public TextEdit()
+        {
+            Properties = CreateProperties();
+            // The editor's value reaches its data source as soon as it changes.
+            DataBindings.CollectionChanged += (s, e) => { if (e.Element is Binding) ((Binding)e.Element).DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged; };
+        }
         internal virtual RepositoryItemTextEdit CreateProperties() { return new RepositoryItemTextEdit(this); }
         public RepositoryItemTextEdit Properties { get; }
         public bool EnterMoveNextControl { get; set; }

@@ -1,5 +1,5 @@
 // Stand-in for the Regent system's web service (another system, not served by any registry):
-// answers from its own data file of store machines, CustomerMachine.txt beside this assembly.
+// answers from its own data file of store machines, Regent/CustomerMachine.txt in the program folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,7 @@ namespace Regent.Generic
         /// <summary>The POS machine numbers of a store; empty when it has none.</summary>
         public string[] GetCustomerMachineList(string customerID)
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(WebServiceRegentGeneric).Assembly.Location), "Regent", "CustomerMachine.txt");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Regent", "CustomerMachine.txt");
             List<string> machines = new List<string>();
             foreach (string line in File.ReadAllLines(file))
             {
