@@ -118,7 +118,7 @@ namespace Torvoza.Pos.Tests
         }
 
         /// <summary>Answers the next dialog of type T once it is open.</summary>
-        public static void OnDialog<T>(Action<T> answer) where T : Form
+        public static System.Windows.Forms.Timer OnDialog<T>(Action<T> answer) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -132,6 +132,7 @@ namespace Torvoza.Pos.Tests
                     }
             };
             timer.Start();
+            return timer;
         }
     }
 }

@@ -181,7 +181,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataRow row in rows) row.Delete();
         }
 
-        public void PostEditor() { _grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }
-        public void UpdateCurrentRow() { _grid.EndEdit(); }
+        public void PostEditor() { if (_grid.IsCurrentCellDirty) _grid.CommitEdit(DataGridViewDataErrorContexts.Commit); }
+        public void UpdateCurrentRow() { if (_grid.IsCurrentCellInEditMode) _grid.EndEdit(); }
     }
 }
