@@ -50,7 +50,7 @@ namespace Torvoza.Controls
             xtraTabControl1.TabPages.Add(xtraTabPage1);
             xtraTabControl1.TabPages.Add(xtraTabPage2);
             barNavigation = new Bar { Dock = DockStyle.Top, Name = "barNavigation" };
-            barStatus = new Bar { Dock = DockStyle.Bottom, Name = "barStatus" };
+            barStatus = new Bar { Dock = DockStyle.Bottom, Name = "barStatus", LayoutStyle = ToolStripLayoutStyle.Flow };
             Controls.AddRange(new Control[] { xtraTabControl1, barNavigation, barStatus });
         }
 
