@@ -79,7 +79,7 @@ namespace Torvoza.Pos.Tests
         /// <summary>Focuses a grid row, as a click on it does.</summary>
         public static void FocusRow(DataGridView grid, int row)
         {
-            grid.CurrentCell = grid.Rows[row].Cells["Customer_ID"] ?? grid.Rows[row].Cells[0];
+            grid.CurrentCell = grid.Rows[row].Cells["Customer_ID"];
             Application.DoEvents();
         }
 

@@ -22,11 +22,7 @@ namespace DevExpress.XtraBars
         public void EndInit() { }
     }
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -53,7 +49,7 @@ namespace DevExpress.XtraBars
         public BarItem(Bar bar, int index, string caption, Image image, bool isButton)
         {
             Item = isButton ? (ToolStripItem)new ToolStripButton(caption, image) { TextImageRelation = TextImageRelation.ImageBeforeText } : new ToolStripLabel(caption);
-            Item.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+            Item.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs());
             bar.Items.Insert(Math.Min(index, bar.Items.Count), Item);
             Links = new List<BarItemLink> { new BarItemLink(this) };
         }
@@ -63,7 +59,6 @@ namespace DevExpress.XtraBars
         public BorderStyles Border { get; set; }
         public List<BarItemLink> Links { get; }
         public event ItemClickEventHandler ItemClick;
-        public void PerformClick() { Item.PerformClick(); }
     }
 }
 

@@ -54,7 +54,6 @@ namespace DevExpress.XtraGrid.Columns
     {
         private readonly DataGridViewColumn _column;
         internal GridColumn(DataGridViewColumn column) { _column = column; }
-        public string FieldName { get { return _column.DataPropertyName; } }
         public string Caption { get { return _column.HeaderText; } set { _column.HeaderText = value; } }
         public bool Visible { get { return _column.Visible; } set { _column.Visible = value; } }
         public int VisibleIndex { get { return _column.DisplayIndex; } set { if (value != _column.DisplayIndex) _column.DisplayIndex = Math.Min(value, _column.DataGridView.Columns.Count - 1); } }
@@ -70,12 +69,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndInit() { }
     }
 
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
+    public class FocusedRowChangedEventArgs : EventArgs { }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 }
@@ -137,7 +131,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     DataRow row = FocusedDataRow;
                     if (row == null || row == _focusedRow) return;
                     _focusedRow = row;
-                    FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(-1, FocusedRowHandle));
+                    FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
                 };
                 _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) DoubleClick?.Invoke(this, e); };
                 _grid.CurrentCellDirtyStateChanged += (s, e) => { if (_grid.CurrentCell is DataGridViewCheckBoxCell) PostEditor(); };
