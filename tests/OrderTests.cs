@@ -113,21 +113,19 @@ namespace Torvoza.Pos.Tests
         }
 
         [Fact]
-        public void ApprovedOrderCannotBeModifiedOrDeleted()
+        public void OrderApprovedMeanwhileCannotBeModifiedOrDeleted()
         {
             using (PosMaintenanceForm form = Open())
             {
-                FindAll(form);
-                Assert.False(Item(form, "修改").Enabled);
-                Item(form, "修改").Enabled = true;
-                Item(form, "删除").Enabled = true;
+                string id = NewOrder(form, "别人审核了", "S004");
+                DataAccess.Execute("UPDATE PosMaintenance SET Posted = 1 WHERE PosMaintenanceID = @p0", id);
                 Click(form, "修改");
                 Assert.Equal("单据已审核，不能操作！", LastMessage);
                 Assert.Equal(FormBill.EditStatus.Normal, form.CurrentEditStatus);
                 LastMessage = null;
                 Click(form, "删除");
                 Assert.Equal("单据已审核，不能操作！", LastMessage);
-                Assert.Equal(1L, DataAccess.Scalar("SELECT COUNT(*) FROM PosMaintenance"));
+                Assert.Equal(2L, DataAccess.Scalar("SELECT COUNT(*) FROM PosMaintenance"));
             }
         }
 
