@@ -32,11 +32,16 @@ namespace Torvoza.Common
         #endregion
 
         #region 列表
+        private static bool IsSameValue(object value1, object value2)
+        {
+            return ConvertService.ConvertToString(value1).Trim() == ConvertService.ConvertToString(value2).Trim();
+        }
+
         private static DataRow FindRow(DataTable dt, string field, object value)
         {
             if (dt == null) return null;
             foreach (DataRow dr in dt.Rows)
-                if (ConvertService.ConvertToString(dr[field]).Trim() == ConvertService.ConvertToString(value).Trim()) return dr;
+                if (IsSameValue(dr[field], value)) return dr;
             return null;
         }
 
@@ -44,8 +49,7 @@ namespace Torvoza.Common
         {
             for (int i = 0; i < view.RowCount; i++)
             {
-                DataRowView drv = (DataRowView)view.GridControl.Rows[i].DataBoundItem;
-                if (ConvertService.ConvertToString(drv[field]).Trim() == ConvertService.ConvertToString(value).Trim())
+                if (IsSameValue(((DataRowView)view.GridControl.Rows[i].DataBoundItem)[field], value))
                 {
                     view.FocusedRowHandle = i;
                     return;
