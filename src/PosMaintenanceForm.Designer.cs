@@ -28,6 +28,7 @@ namespace Torvoza.Pos
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PosMaintenanceForm));
             this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
             this.btnFind = new DevExpress.XtraEditors.SimpleButton();
@@ -45,6 +46,7 @@ namespace Torvoza.Pos
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.dgMaintenanceModule = new Torvoza.Controls.DevGridControl();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip();
+            this.components.Add(this.contextMenuStrip1);
             this.barButtonItemFull = new System.Windows.Forms.ToolStripMenuItem();
             this.barButtonItemReverseSelect = new System.Windows.Forms.ToolStripMenuItem();
             this.barButtonItemClear = new System.Windows.Forms.ToolStripMenuItem();
