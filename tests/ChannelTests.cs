@@ -113,7 +113,7 @@ namespace Torvoza.Pos.Tests
             using (PosMaintenanceForm form = Open(billID: "PM202612010001"))
             {
                 Assert.Equal(1, Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex);
-                Assert.Equal("PM202612010001", Find<TextEdit>(form, "txtPosMaintenanceID").Text);
+                Assert.Equal("PM202612010001", Number(form));
                 Assert.Equal(0, Find<DevGridControl>(form, "devGridControl1").CurrentCell.RowIndex);
                 DataTable modules = (DataTable)Find<DevGridControl>(form, "dgMaintenanceModule").DataSource;
                 Assert.Equal(new[] { "M01", "M03" }, modules.Select("Selected = true", "ModuleID").Select(r => (string)r["ModuleID"]));

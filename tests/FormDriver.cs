@@ -108,6 +108,12 @@ namespace Torvoza.Pos.Tests
             Find<MemoEdit>(form, "txtDescription").Text = description;
             AddCustomers(form, customerIDs);
             Click(form, "保存");
+            return Number(form);
+        }
+
+        /// <summary>The order number shown on the detail page.</summary>
+        public static string Number(Form form)
+        {
             return Find<TextEdit>(form, "txtPosMaintenanceID").Text;
         }
 

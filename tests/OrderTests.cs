@@ -15,7 +15,6 @@ namespace Torvoza.Pos.Tests
         private const string Approved = "PM202612010001";
 
         private static DevGridControl List(Form form) { return Find<DevGridControl>(form, "devGridControl1"); }
-        private static string Number(Form form) { return Find<TextEdit>(form, "txtPosMaintenanceID").Text; }
 
         private static void FindAll(Form form)
         {
