@@ -318,8 +318,7 @@ namespace Torvoza.Pos
 
         private void backWorkerInitData_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            DataTable dt = Torvoza.Fgs.Agent.Generic.GetTableData("DictPosMaintenanceModule");
-            e.Result = dt;
+            e.Result = Torvoza.Fgs.Agent.Generic.GetTableData("DictPosMaintenanceModule");
         }
 
         private void backWorkerInitData_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -328,8 +327,8 @@ namespace Torvoza.Pos
             
             DataTable dtInfo = ((DataTable)e.Result);
             DataView dvInfo = dtInfo.DefaultView;
-            // The sorted DefaultView is set, but the grid is bound to the underlying Table. Rows
-            // therefore keep the table order, and the sort only applies to views of it.
+            // The grid is bound to the Table, and a bound DataTable shows its DefaultView, so the
+            // rows appear in DisplayIndex order.
             dvInfo.Sort = " DisplayIndex ASC ";
 
             dgMaintenanceModule.DataSource = dvInfo.Table;
@@ -469,7 +468,7 @@ namespace Torvoza.Pos
             // are ticked again. Without the clear, ticks from the previously shown order would
             // carry over.
             barButtonItemClear_Click(null, null);
-            // The module grid is bound to the dictionary table loaded by the background worker.
+            // The module grid is bound to the dictionary table that Load reads.
             // This cast assumes that load has finished and the table is a DataTable.
             DataTable dtTemp=(DataTable)dgMaintenanceModule.DataSource;
             if (dtTemp.Rows.Count > 0 &&
