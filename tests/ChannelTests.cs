@@ -52,9 +52,9 @@ namespace Torvoza.Pos.Tests
                 Assert.True(grid.Enabled);
                 modules.Select("ModuleID = 'M01'")[0]["Selected"] = true;
                 grid.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "反选").PerformClick();
-                Assert.Equal(new[] { "M02", "M03", "M04" }, modules.Select("Selected = true", "ModuleID").Select(r => (string)r["ModuleID"]));
+                Assert.Equal(new[] { "M02", "M03", "M04" }, TickedModules(form));
                 Find<RadioGroup>(form, "radioGroup1").SelectedIndex = 0;
-                Assert.Empty(modules.Select("Selected = true"));
+                Assert.Empty(TickedModules(form));
                 Assert.False(grid.Enabled);
             }
         }
@@ -115,8 +115,7 @@ namespace Torvoza.Pos.Tests
                 Assert.Equal(1, Find<XtraTabControl>(form, "xtraTabControl1").SelectedTabPageIndex);
                 Assert.Equal("PM202612010001", Number(form));
                 Assert.Equal(0, Find<DevGridControl>(form, "devGridControl1").CurrentCell.RowIndex);
-                DataTable modules = (DataTable)Find<DevGridControl>(form, "dgMaintenanceModule").DataSource;
-                Assert.Equal(new[] { "M01", "M03" }, modules.Select("Selected = true", "ModuleID").Select(r => (string)r["ModuleID"]));
+                Assert.Equal(new[] { "M01", "M03" }, TickedModules(form));
             }
         }
     }

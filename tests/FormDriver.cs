@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -115,6 +117,13 @@ namespace Torvoza.Pos.Tests
         public static string Number(Form form)
         {
             return Find<TextEdit>(form, "txtPosMaintenanceID").Text;
+        }
+
+        /// <summary>The ids of the ticked modules, in id order.</summary>
+        public static string[] TickedModules(Form form)
+        {
+            DataTable modules = (DataTable)Find<DevGridControl>(form, "dgMaintenanceModule").DataSource;
+            return modules.Select("Selected = true", "ModuleID").Select(r => (string)r["ModuleID"]).ToArray();
         }
 
         public static string StatusValue(Form form, string caption)

@@ -56,8 +56,7 @@ namespace Torvoza.Pos.Tests
                 Assert.Equal("admin/管理员", StatusValue(form, "操作员:"));
                 Assert.Equal("admin/管理员", StatusValue(form, "审核人:"));
                 Assert.Equal(1, Find<RadioGroup>(form, "radioGroup1").SelectedIndex);
-                DataTable modules = (DataTable)Find<DevGridControl>(form, "dgMaintenanceModule").DataSource;
-                Assert.Equal(new[] { "M01", "M03" }, modules.Select("Selected = true", "ModuleID").Select(r => (string)r["ModuleID"]));
+                Assert.Equal(new[] { "M01", "M03" }, TickedModules(form));
             }
         }
         [Fact]
